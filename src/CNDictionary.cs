@@ -20,7 +20,7 @@ namespace CLAS
         // 词典内最大词的长度（用于分词算法）
         private int wordMaxLength = 0;
 
-        private string strDictFile = "Dictionary\\dictionary.txt";
+        private string strDictFile = Path.Combine("Dictionary", "dictionary.txt");
 
         public string StrPath
         {
@@ -41,7 +41,7 @@ namespace CLAS
         {
             // The path is built before loading, so setting StrDictFile later does not change
             // StrPath.
-            strPath = Utility.GetPath() + "\\" + strDictFile;
+            strPath = Path.Combine(Utility.GetPath(), strDictFile);
             LoadDict();
         }
 
@@ -118,6 +118,10 @@ namespace CLAS
             if (!dict.ContainsKey(wordInfo.ToString()))
             {
                 dict[wordInfo.ToString()] = wordInfo;
+                if (wordInfo.ToString().Length > wordMaxLength)
+                {
+                    wordMaxLength = wordInfo.ToString().Length;
+                }
             }
         }
 

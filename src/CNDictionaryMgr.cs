@@ -54,8 +54,8 @@ namespace CLAS
                 throw;
             }
 
-            // Returns false even after a successful write; failures surface as exceptions.
-            return false;
+            // Failures surface as exceptions.
+            return true;
         }
 
 

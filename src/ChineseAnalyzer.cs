@@ -1,5 +1,8 @@
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.Core;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Util;
+using Lucene.Net.Util;
 using System.IO;
 
 namespace CLAS
@@ -27,6 +30,8 @@ namespace CLAS
     "我", "我们"
   };
 
+        private static readonly CharArraySet stopSet = StopFilter.MakeStopSet(LuceneVersion.LUCENE_48, CHINESE_ENGLISH_STOP_WORDS);
+
         /// <summary>
         /// Gets a TokenStream that tokenizes all the text in the provided TextReader.
         /// </summary>
@@ -36,10 +41,10 @@ namespace CLAS
         {
             // Same chain as the field-specific overload below; the two must be kept in step.
             TokenStream result = new ChineseTokenizer(reader);
-            result = new StandardFilter(result);
-            result = new LowerCaseFilter(result);
+            result = new StandardFilter(LuceneVersion.LUCENE_48, result);
+            result = new LowerCaseFilter(LuceneVersion.LUCENE_48, result);
             // Runs after lower-casing, so the lower-case stop list also matches upper-case input.
-            result = new StopFilter(result, CHINESE_ENGLISH_STOP_WORDS);
+            result = new StopFilter(LuceneVersion.LUCENE_48, result, stopSet);
             return result;
         }
 
@@ -49,13 +54,14 @@ namespace CLAS
         /// <param name="fieldName"></param>
         /// <param name="reader"></param>
         /// <returns></returns>
-        public override TokenStream TokenStream(string fieldName, TextReader reader)
+        protected override TokenStreamComponents CreateComponents(string fieldName, TextReader reader)
         {
-            TokenStream result = new ChineseTokenizer(reader);
-            result = new StandardFilter(result);
-            result = new LowerCaseFilter(result);
-            result = new StopFilter(result, CHINESE_ENGLISH_STOP_WORDS);
-            return result;
+            Tokenizer source = new ChineseTokenizer(reader);
+            TokenStream result = source;
+            result = new StandardFilter(LuceneVersion.LUCENE_48, result);
+            result = new LowerCaseFilter(LuceneVersion.LUCENE_48, result);
+            result = new StopFilter(LuceneVersion.LUCENE_48, result, stopSet);
+            return new TokenStreamComponents(source, result);
         }
     }
 }

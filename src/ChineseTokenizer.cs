@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.TokenAttributes;
 
 namespace CLAS
 {
-    public class ChineseTokenizer : Tokenizer
+    public sealed class ChineseTokenizer : Tokenizer
     {
+        private readonly ICharTermAttribute termAtt;
+        private readonly IOffsetAttribute offsetAtt;
         private string segmentText = "";
         private List<string> segmentResults = new List<string>();
         private int offSet = 0;
@@ -18,11 +21,19 @@ namespace CLAS
         public ChineseTokenizer(TextReader textReader)
             : base(textReader)
         {
-            input = textReader;
+            termAtt = AddAttribute<ICharTermAttribute>();
+            offsetAtt = AddAttribute<IOffsetAttribute>();
+        }
+
+        public override void Reset()
+        {
+            base.Reset();
+            offSet = 0;
+            currentPosition = -1;
 
             // The whole input is read and segmented up front; tokens are then served from the
             // list.
-            segmentText = textReader.ReadToEnd();
+            segmentText = m_input.ReadToEnd();
 
             CNSegment segmentor = new CNSegment();
             segmentResults = segmentor.Segment(segmentText);
@@ -32,12 +43,13 @@ namespace CLAS
         /// 获取分词结果中下一个词，这是必需的方法接口
         /// </summary>
         /// <returns></returns>
-        public override global::Lucene.Net.Analysis.Token Next()
+        public override bool IncrementToken()
         {
             try
             {
                 // Offsets assume tokens are contiguous: each start is the previous end, so text is
                 // never skipped.
+                ClearAttributes();
                 currentPosition++;
                 if (currentPosition < segmentResults.Count)
                 {
@@ -45,15 +57,17 @@ namespace CLAS
                     start = offSet;
                     offSet += length;
 
-                    return new Token(segmentResults[currentPosition], start, start + length);
+                    termAtt.SetEmpty().Append(segmentResults[currentPosition]);
+                    offsetAtt.SetOffset(CorrectOffset(start), CorrectOffset(start + length));
+                    return true;
                 }
-                // Null tells Lucene the stream is exhausted, including when segmentation returned
+                // False tells Lucene the stream is exhausted, including when segmentation returned
                 // null.
-                return null;
+                return false;
             }
             catch (Exception)
             {
-                return null;
+                return false;
             }
         }
     }

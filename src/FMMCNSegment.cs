@@ -11,7 +11,7 @@ namespace CLAS
         /// </summary>
         /// <param name="strSentence"></param>
         /// <returns></returns>
-        private List<string> RoughSegment(string strSentence)
+        protected virtual List<string> RoughSegment(string strSentence)
         {
             // Forward maximum matching: tries the longest window at startIdx, shrinking until a
             // dictionary word or a single character matches.
@@ -151,9 +151,9 @@ namespace CLAS
                                 else if (idx < (roughSegResults.Count - 1) && roughSegResults[idx] == "." && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
                                 {
                                     segmentResults[currentIndex] += ".";
-                                    // Appends digit pieces after the dot, stopping before the
-                                    // final piece due to the Count - 2 bound.
-                                    while (idx < (roughSegResults.Count - 2) && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
+                                    // Appends the digit pieces after the dot, up to the last
+                                    // piece.
+                                    while (idx < (roughSegResults.Count - 1) && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
                                     {
                                         segmentResults[currentIndex] += roughSegResults[idx + 1];
                                         idx++;

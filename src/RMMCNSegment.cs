@@ -178,9 +178,9 @@ namespace CLAS
                                 else if (idx < (roughSegResults.Count - 1) && roughSegResults[idx] == "." && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
                                 {
                                     segmentResults[currentIndex] += ".";
-                                    // Appends following digit pieces, stopping before the final
-                                    // piece because of the Count - 2 bound.
-                                    while (idx < (roughSegResults.Count - 2) && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
+                                    // Appends the digit pieces after the dot, up to the last
+                                    // piece.
+                                    while (idx < (roughSegResults.Count - 1) && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
                                     {
                                         segmentResults[currentIndex] += roughSegResults[idx + 1];
                                         idx++;
@@ -216,6 +216,11 @@ namespace CLAS
                             segmentResults.Add(roughSegResults[idx]);
                             currentIndex++;
                         }
+                        break;
+                    // Anything unclassified is kept as its own token so no text is dropped.
+                    case WordType.Other:
+                        segmentResults.Add(roughSegResults[idx]);
+                        currentIndex++;
                         break;
                 }
             }

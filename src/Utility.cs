@@ -46,10 +46,9 @@ namespace CLAS
         /// <returns></returns>
         public static string GetPath()
         {
-            // CodeBase is a URI; the first 6 characters of its directory form are removed to leave
-            // a file path.
-            string strPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-            return strPath.Substring(6, strPath.Length - 6);
+            // The absolute directory of this library's own assembly, on any platform.
+            string strPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            return strPath;
         }
 
         /// <summary>
