@@ -57,7 +57,7 @@ namespace CLAS
                 // length stays 0.
                 if (File.Exists(strPath))
                 {
-                    StreamReader sr = new StreamReader(strPath);
+                    using StreamReader sr = new StreamReader(strPath);
                     string line = sr.ReadLine();
 
                     while (line != null)
@@ -172,7 +172,7 @@ namespace CLAS
         {
             try
             {
-                StreamWriter sw = new StreamWriter(strPath);
+                using StreamWriter sw = new StreamWriter(strPath);
 
                 foreach (KeyValuePair<string, CNWord> kvp in dict)
                 {

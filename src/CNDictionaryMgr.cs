@@ -25,8 +25,8 @@ namespace CLAS
             {
                 // The corpus is read in the system default encoding, so it must be saved in that
                 // code page.
-                StreamReader sr = new StreamReader(strCorpusFile, Encoding.Default);
-                StreamWriter sw = new StreamWriter(strDictFile);
+                using StreamReader sr = new StreamReader(strCorpusFile, Encoding.Default);
+                using StreamWriter sw = new StreamWriter(strDictFile);
 
                 string line = sr.ReadLine();
                 // Counts restart on each call; the instance's dictionary is reused.

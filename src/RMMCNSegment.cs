@@ -103,7 +103,7 @@ namespace CLAS
                         if ((roughSegResults[idx] == "年" || roughSegResults[idx] == "月" || roughSegResults[idx] == "日")
                             && currentIndex >= 0
                             && Utility.GetWordType(segmentResults[currentIndex]) == WordType.Digital
-                            && (segmentResults[currentIndex].IndexOf(".") < 0 || segmentResults[currentIndex].IndexOf(",") < 0)
+                            && (segmentResults[currentIndex].IndexOf(".") < 0 && segmentResults[currentIndex].IndexOf(",") < 0)
                             )
                         {
                             // The unit joins the preceding number, e.g. "1994" then "年" becomes
@@ -165,17 +165,18 @@ namespace CLAS
                             {
                                 // 形如： 10， 000，其中， 为千分位符，应该和左右的数字合并为一项
                                 if (idx < (roughSegResults.Count - 3)
+                                    && currentIndex >= 0 && Utility.GetWordType(segmentResults[currentIndex]) == WordType.Digital
                                     && (roughSegResults[idx] == "," || roughSegResults[idx] == "，")
                                     && Utility.GetWordType(roughSegResults[idx + 1] + roughSegResults[idx + 2] + roughSegResults[idx + 3]) == WordType.Digital)
                                 {
                                     // Takes the separator and the next three pieces, e.g. "10" +
                                     // "," + "0","0","0" becomes "10,000", then skips those pieces.
-                                    // Assumes a previous entry exists (currentIndex >= 0).
+                                    // Only after a number at currentIndex.
                                     segmentResults[currentIndex] += roughSegResults[idx] + roughSegResults[idx + 1] + roughSegResults[idx + 2] + roughSegResults[idx + 3];
                                     idx += 3;
                                 }
                                 // 对于IP地址的处理
-                                else if (idx < (roughSegResults.Count - 1) && roughSegResults[idx] == "." && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
+                                else if (idx < (roughSegResults.Count - 1) && currentIndex >= 0 && roughSegResults[idx] == "." && Utility.GetWordType(roughSegResults[idx + 1]) == WordType.Digital)
                                 {
                                     segmentResults[currentIndex] += ".";
                                     // Appends the digit pieces after the dot, up to the last

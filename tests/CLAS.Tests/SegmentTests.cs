@@ -37,6 +37,9 @@ namespace CLAS.Tests
             CNSegment segment = new CNSegment(Segmenter(name));
             Assert.Equal(new[] { "中国", "！", "3", "X", "+", "1", "，", "价格", "是", "3.5" }, segment.Segment("中国！3X+1，价格是3.5"));
             Assert.Equal(new[] { "版本", "1.2.3", "  ", "10,000", "元", "1994年5月" }, segment.Segment("版本1.2.3  10,000元1994年5月"));
+            // A separator or point with no number before it stays a piece of its own.
+            Assert.Equal(new[] { ".", "5", "中国", "，", "500", "人" }, segment.Segment(".5中国，500人"));
+            Assert.Equal(new[] { "，", "000", "元" }, segment.Segment("，000元"));
         }
 
         [Fact]
@@ -48,6 +51,7 @@ namespace CLAS.Tests
             Assert.Equal(WordType.Punctuation, Utility.GetWordType("。"));
             Assert.Equal(WordType.Space, Utility.GetWordType(" "));
             Assert.Equal(WordType.CnWord, Utility.GetWordType("中国"));
+            Assert.Equal(WordType.CnWord, Utility.GetWordType("五月份"));
             Assert.Equal(WordType.Other, Utility.GetWordType("！"));
         }
     }
