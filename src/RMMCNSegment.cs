@@ -165,8 +165,8 @@ namespace CLAS
                             {
                                 // 形如： 10， 000，其中， 为千分位符，应该和左右的数字合并为一项
                                 if (idx < (roughSegResults.Count - 3)
-                                    && currentIndex >= 0 && Utility.GetWordType(segmentResults[currentIndex]) == WordType.Digital
                                     && (roughSegResults[idx] == "," || roughSegResults[idx] == "，")
+                                    && currentIndex >= 0 && Utility.GetWordType(segmentResults[currentIndex]) == WordType.Digital
                                     && Utility.GetWordType(roughSegResults[idx + 1] + roughSegResults[idx + 2] + roughSegResults[idx + 3]) == WordType.Digital)
                                 {
                                     // Takes the separator and the next three pieces, e.g. "10" +
