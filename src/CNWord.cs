@@ -20,12 +20,12 @@ namespace CLAS
         /// </summary>
         /// <param name="strWord">词</param>
         /// <param name="strPOS">词性</param>
-        /// <param name="strProb">词频</param>
-        public CNWord(string strWord, string strPOS, int strProb)
+        /// <param name="intFreq">词频</param>
+        public CNWord(string strWord, string strPOS, int intFreq)
         {
             cnWord = strWord;
             cnWordPOS = strPOS;
-            cnWordFreq = strProb;
+            cnWordFreq = intFreq;
         }
 
         // 获取或设置 词
