@@ -95,7 +95,7 @@ namespace CLAS
             {
                 // A non-numeric frequency throws and, via LoadDict's catch, stops loading for the
                 // rest of the file.
-                int intFreq = Convert.ToInt32(valuePair[2].ToString());
+                int intFreq = Convert.ToInt32(valuePair[2]);
                 // A later duplicate line replaces the earlier entry.
                 dict[valuePair[0]] = new CNWord(valuePair[0], valuePair[1], intFreq);
                 // 保留词典内最大词的长度（用于分词算法）
@@ -177,8 +177,7 @@ namespace CLAS
                 foreach (KeyValuePair<string, CNWord> kvp in dict)
                 {
                     // Writes the same "word POS freq" format that Add(string) parses.
-                    string win = kvp.Value.CnWord + " " + kvp.Value.CnWordPOS + " " + kvp.Value.CnWordFreq.ToString();
-                    sw.WriteLine(win);
+                    sw.WriteLine(kvp.Value.CnWord + " " + kvp.Value.CnWordPOS + " " + kvp.Value.CnWordFreq.ToString());
                 }
 
                 sw.Close();

@@ -47,8 +47,7 @@ namespace CLAS
         public static string GetPath()
         {
             // The absolute directory of this library's own assembly, on any platform.
-            string strPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            return strPath;
+            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         }
 
         /// <summary>
