@@ -65,9 +65,6 @@ namespace CLAS
                         Add(line);
                         line = sr.ReadLine();
                     }
-
-                    sr.Close();
-                    sr.Dispose();
                 }
                 else
                 {
@@ -180,8 +177,6 @@ namespace CLAS
                     sw.WriteLine(kvp.Value.CnWord + " " + kvp.Value.CnWordPOS + " " + kvp.Value.CnWordFreq.ToString());
                 }
 
-                sw.Close();
-                sw.Dispose();
                 return true;
             }
             catch (Exception)

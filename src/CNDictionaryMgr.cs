@@ -38,16 +38,11 @@ namespace CLAS
 
                     line = sr.ReadLine();
                 }
-                sr.Close();
-                sr.Dispose();
 
                 foreach(KeyValuePair<string, CNWord> kvp in dict)
                 {
                     sw.WriteLine(kvp.Value.CnWord + " " + kvp.Value.CnWordPOS + " " + kvp.Value.CnWordFreq.ToString());
                 }
-
-                sw.Close();
-                sw.Dispose();
             }
             catch (Exception)
             {
